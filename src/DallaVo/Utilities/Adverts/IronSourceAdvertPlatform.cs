@@ -171,9 +171,8 @@ namespace DallaVo.Utilities.Adverts
         {
             if (adType == AdType.Banner)
             {
-                // The banner stays in loadedSet after destroy, so later calls still treat it as
-                // shown until RequestAd is allowed again.
                 IronSource.Agent.destroyBanner();
+                loadedSet.Remove(AdType.Banner);
             }
             else
             {
