@@ -177,6 +177,22 @@ namespace DallaVo.Tests
         }
 
         [Fact]
+        public void HiddenBannerStaysHiddenWhenReloaded()
+        {
+            IAdvertPlatform platform = StartPlatform();
+            Request(platform, AdType.Banner);
+            IronSourceEvents.onBannerAdLoadedEvent();
+
+            platform.HideAd(AdType.Banner);
+            platform.BannerPosition = BannerPosition.Top;
+            UnityHost.PlayFrame();
+            platform.HideAd(AdType.Banner, false);
+
+            Assert.Equal(new[] { "hideBanner", "destroyBanner", "loadBanner BANNER TOP", "hideBanner", "displayBanner" },
+                Calls.GetRange(2, Calls.Count - 2));
+        }
+
+        [Fact]
         public void ClosedBannerCanBeRequestedAgainAndIsNotReloaded()
         {
             IAdvertPlatform platform = StartPlatform();

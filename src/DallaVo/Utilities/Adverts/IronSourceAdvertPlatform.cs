@@ -761,6 +761,13 @@ namespace DallaVo.Utilities.Adverts
             yield return null;
 
             LoadBanner();
+
+            // A new banner shows on load, so one the caller hid is hidden again.
+            if (bannerHidden)
+            {
+                IronSource.Agent.hideBanner();
+            }
+
             bannerReloadCoroutine = null;
         }
 
