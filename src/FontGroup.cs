@@ -32,9 +32,7 @@ namespace DallaVo.Ui
 		{
 			get
 			{
-				int index = fontsBySize.Length - 1;
-
-				return fontsBySize[index];
+				return fontsBySize[fontsBySize.Length - 1];
 			}
 		}
 
